@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class Layer6 : MonoBehaviour {
+	
+	// Use this for initialization
+	public float speed=0;
+	void Start () {
+		speed=1.2f;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(HorizontalMove.startGame==true)
+			gameObject.transform.position=new Vector3(gameObject.transform.position.x - speed * Time.deltaTime,gameObject.transform.position.y,gameObject.transform.position.z);
+	}
+}

@@ -1,0 +1,55 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public partial class sprit2 : MonoBehaviour
+{
+	public sprit2()
+	{
+		uvAnimationTileX1 = 5;
+		uvAnimationTileY = 1;
+		framesPerSecond = 4f;
+		Grow = true;
+	}
+
+	public virtual void Start()
+	{
+		index1 = 0;
+		// The third argument is the repeat interval in seconds, so framesPerSecond of 4 advances
+		// one tile every 4 seconds.
+		InvokeRepeating("FixedUpdate1", 0, framesPerSecond);
+	}
+
+	public virtual void FixedUpdate1()
+	{
+		if (index1 < 40)
+		{
+			index1++;
+		}
+		else
+		{
+			index1 = 0;
+			CancelInvoke("FixedUpdate1");
+			Destroy(gameObject);
+		}
+		count++;
+		index1 %= uvAnimationTileX1 * uvAnimationTileY;
+		var _size = new Vector2(1f / uvAnimationTileX1, 1f / uvAnimationTileY);
+		var _uIndex = index1 % uvAnimationTileX1;
+		var _v_Index = index1 / uvAnimationTileX1;
+		// UV origin is bottom-left, so rows are counted down from the top; with 5x1 tiles, index 2
+		// gives offset (0.4, 0).
+		var _offset = new Vector2(_uIndex * _size.x, 1 - _size.y - _v_Index * _size.y);
+		this.renderer.material.SetTextureOffset("_MainTex", _offset);
+		this.renderer.material.SetTextureScale("_MainTex", _size);
+	}
+
+	public virtual void waitforLoad()
+	{
+		Debug.Log("invoke access");
+	}
+
+	public virtual void Main()
+	{
+	}
+}
