@@ -4,6 +4,13 @@ using UnityEngine;
 [Serializable]
 public partial class sprit2 : MonoBehaviour
 {
+	public int uvAnimationTileX1;
+	public int uvAnimationTileY;
+	public float framesPerSecond;
+	public bool Grow;
+	private int index1;
+	private int count;
+
 	public sprit2()
 	{
 		uvAnimationTileX1 = 5;

@@ -4,6 +4,10 @@ using UnityEngine;
 [Serializable]
 public partial class sprite2 : MonoBehaviour
 {
+	public float scrollSpeed;
+	private float offset;
+	private float temp;
+
 	public sprite2()
 	{
 		scrollSpeed = 0.01f;

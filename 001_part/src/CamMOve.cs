@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Set when the bonus round starts; from then on the camera follows the penguin's height.
+/// </summary>
+public class CamMOve : MonoBehaviour {
+	public static bool temp3;
+
+	void Start () {
+		temp3=false;
+	}
+
+	void Update () {
+		if(temp3==true)
+			transform.position=new Vector3(transform.position.x,GameObject.Find("Player1").transform.position.y,transform.position.z);
+	}
+}
