@@ -63,7 +63,7 @@ public class LayerWater3Move : MonoBehaviour
         Layer3.speed += sped;
         Layer2.speed += sped;
         Layer1.speed += sped;
-        if(s == 0.03f){
+        if(s == 0.02f){
             HorizontalFast.speed *= 1.005f;
             HorizontalMove.speed *= 1.005f;
         } else if(s == 0.008f){

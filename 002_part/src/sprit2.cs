@@ -29,7 +29,7 @@ public partial class sprit2 : MonoBehaviour
 
 	public virtual void FixedUpdate1()
 	{
-		if (index1 < 40)
+		if (count < 40)
 		{
 			index1++;
 		}
