@@ -10,7 +10,6 @@ public class Scene
 	public const float Frame = 1f / 60;
 	public GameObject player, splash, submarine, missile, mainCamera;
 	public PlayerScript script;
-	public LayerWater1Move water1;
 	UILabel fishCount;
 
 	public Scene()
@@ -58,7 +57,7 @@ public class Scene
 			Make(plant.name.Replace("Layer", ""), plant);
 		}
 		GameObject layerWater1 = Make("LayerWater1"), layerWater2 = Make("LayerWater2", null, 30.72f), layerWater3 = Make("LayerWater3", null, 61.44f);
-		water1 = layerWater1.AddComponent<LayerWater1Move>();
+		LayerWater1Move water1 = layerWater1.AddComponent<LayerWater1Move>();
 		water1.g = Set(layerWater1, "Water1Set", 8);
 		water1.fish = Set(layerWater1, "Water1Fish", 3);
 		submarine = Make("Submarine", layerWater1, 17.16711f, 5.024911f);
