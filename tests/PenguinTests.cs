@@ -22,8 +22,9 @@ public class PenguinTests : Fresh
 		Assert.True(Height > 3.1f);
 		Assert.True(Tilt < 1 || Tilt >= 349);
 		Assert.Equal(0, scene.script.score);
+		// One point 10 s after the first tick, the next 100 s later.
 		scene.Wait(8);
-		Assert.True(scene.script.score > 0);
+		Assert.Equal(1, scene.script.score);
 	}
 
 	[Fact]
@@ -90,6 +91,11 @@ public class PenguinTests : Fresh
 		Assert.Equal((7.3f, 9f, 10f), (Layer1.speed, HorizontalMove.speed, HorizontalFast.speed));
 		Assert.Equal("Images/Dolphin3", scene.player.renderer.material.mainTexture.name);
 		Assert.StartsWith("no contact", scene.Contact("PowerUp6", "Player1", true));
+		// A second power-up that gives the dolphin again adds no more speed.
+		Find("PowerUp6").collider.enabled = true;
+		PowerUpGives(0);
+		scene.Contact("PowerUp6", "Player1", true);
+		Assert.Equal((7.3f, 9f, 10f), (Layer1.speed, HorizontalMove.speed, HorizontalFast.speed));
 
 		scene.Contact("Shark", "Player1", true);
 		Assert.False(PlayerScript.isDolphin);
@@ -138,6 +144,18 @@ public class PenguinTests : Fresh
 		Assert.False(PlayerScript.isNitrogen);
 		Assert.Equal((layer - 8, move - 8), (Layer1.speed, HorizontalMove.speed));
 		Assert.False(scene.player.collider.enabled);
+	}
+
+	[Fact]
+	public void AGameReloadedUnderNitrogenStartsWithoutIt()
+	{
+		Play();
+		PowerUpGives(1);
+		scene.Contact("PowerUp6", "Player1", true);
+		scene = new Scene();
+		Play();
+		scene.Contact("Whale", "Player1", true);
+		Assert.True(PlayerScript.gameOver);
 	}
 
 	[Fact]

@@ -18,17 +18,17 @@ public class SpriteTests : Fresh
 	}
 
 	[Fact]
-	public void TheExplosionStepsItsTilesEveryFourSecondsAndGoesAfterFortySteps()
+	public void TheExplosionStepsFourTilesASecondAndGoesAfterFortySteps()
 	{
 		GameObject boom = Find("Small explosion/Flash");
 		scene.Wait(0.1f);
 		Assert.Equal(0.2f, boom.renderer.material.GetTextureOffset("_MainTex").x, 5);
 		Assert.Equal(0.2f, boom.renderer.material.GetTextureScale("_MainTex").x, 5);
-		scene.Wait(8);
+		scene.Wait(0.5f);
 		Assert.Equal(0.6f, boom.renderer.material.GetTextureOffset("_MainTex").x, 5);
-		scene.Wait(150);
+		scene.Wait(9.3f);
 		Assert.True(boom);
-		scene.Wait(4);
+		scene.Wait(0.2f);
 		Assert.False(boom);
 		Assert.Null(Find("Small explosion/Flash"));
 		Assert.NotNull(Find("Small explosion"));

@@ -38,6 +38,7 @@ public class CoinCollision : MonoBehaviour {
 				AudioSource.PlayClipAtPoint(au_FishCoin , new Vector3(4.321098f , .39f , -7.322248f) , 0.2f );
 			}
 			p1++;
+			col.enabled=false;
 			// Keeps x and y and sets local z to -0.5.
 			col.transform.localPosition=new Vector3(col.transform.localPosition.x,col.transform.localPosition.y,-5f/10);
 			col.renderer.material.mainTexture=Resources.Load("Images/FishCollect1") as Texture2D;
@@ -52,6 +53,7 @@ public class CoinCollision : MonoBehaviour {
 				AudioSource.PlayClipAtPoint(au_FishCoin , new Vector3(4.321098f , .39f , -7.322248f) , 0.2f );
 			}
 			p1+=5;
+			col.enabled=false;
 			col.transform.localPosition=new Vector3(col.transform.localPosition.x,col.transform.localPosition.y,-5f/10);
 			col.renderer.material.mainTexture=Resources.Load("Images/FishCollect1") as Texture2D;
 			col.GetComponent<AnimatedTextureExtendedUV>().colCount=4;

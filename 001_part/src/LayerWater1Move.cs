@@ -90,7 +90,7 @@ public class LayerWater1Move : MonoBehaviour {
 				// No fish on the first recycle.
 				if(count>1)
 				{
-					int i = UnityEngine.Random.Range(0,fish.Length-1);
+					int i = UnityEngine.Random.Range(0,fish.Length);
 					fish[i].SetActive(true);
 				}
 				

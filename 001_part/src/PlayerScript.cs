@@ -65,6 +65,7 @@ public class PlayerScript : MonoBehaviour {
 			isBonusGame=false;
 			prob=171;
 			isDolphin=false;
+			isNitrogen=false;
 			point=0;
 			powerUpOne=false;
 			powerUpOneDone=false;
@@ -152,7 +153,9 @@ public class PlayerScript : MonoBehaviour {
 						}
 			}
 			
-			InvokeRepeating("IncrementScore",10,100);}
+			if(!invoked){
+			invoked=true;
+			InvokeRepeating("IncrementScore",10,100);}}
 			}
 			
 			
@@ -344,15 +347,16 @@ public class PlayerScript : MonoBehaviour {
 							}
 						}
 						else {
-							// Other deadly obstacles run the same sprite and speed reset and 2 s
-							// collider pause as losing the dolphin.
+							// Other deadly obstacles run the same sprite reset and 2 s collider pause
+							// as losing the dolphin, and take off its +5 when it was on.
 							renderer.material.mainTexture=Resources.Load("Images/Penguin1")as Texture2D;
 							GetComponent<AnimatedTextureExtendedUV>().colCount=2;
 							GetComponent<AnimatedTextureExtendedUV>().rowCount=6;
 							GetComponent<AnimatedTextureExtendedUV>().totalCells=11;
+							if(isDolphin){
 							Layer4.speed=Layer4.speed-5;Layer3.speed=Layer3.speed-5;
 								Layer2.speed=Layer2.speed-5;Layer1.speed=Layer1.speed-5;
-								HorizontalFast.speed=HorizontalFast.speed-5;HorizontalMove.speed=HorizontalMove.speed-5;
+								HorizontalFast.speed=HorizontalFast.speed-5;HorizontalMove.speed=HorizontalMove.speed-5;}
 								isDolphin=false;
 							gameObject.collider.enabled=false;
 							AlphaBlink.blink=true;
@@ -375,6 +379,7 @@ public class PlayerScript : MonoBehaviour {
 					// three.
 					int v=Random.Range(0,3);
 					if(v==0) {
+						bool hadDolphin=isDolphin;
 						isDolphin=true;
 						if(Sound){
 									AudioSource.PlayClipAtPoint(au_PowerCollect, BgSoundObj.transform.position, 0.3f);
@@ -384,9 +389,10 @@ public class PlayerScript : MonoBehaviour {
 								GetComponent<AnimatedTextureExtendedUV>().colCount=4;
 								GetComponent<AnimatedTextureExtendedUV>().rowCount=3;
 								GetComponent<AnimatedTextureExtendedUV>().totalCells=12;
+								if(!hadDolphin){
 								Layer4.speed=Layer4.speed+5;Layer3.speed=Layer3.speed+5;
 								Layer2.speed=Layer2.speed+5;Layer1.speed=Layer1.speed+5;
-								HorizontalFast.speed=HorizontalFast.speed+5;HorizontalMove.speed=HorizontalMove.speed+5;
+								HorizontalFast.speed=HorizontalFast.speed+5;HorizontalMove.speed=HorizontalMove.speed+5;}
 								GameObject.Find("HomePenguin").GetComponent<TapToPlay>().dSplash();
 					}
 					else if(v==1){

@@ -23,8 +23,8 @@ public partial class sprit2 : MonoBehaviour
 	{
 		index1 = 0;
 		// The third argument is the repeat interval in seconds, so framesPerSecond of 4 advances
-		// one tile every 4 seconds.
-		InvokeRepeating("FixedUpdate1", 0, framesPerSecond);
+		// one tile every quarter second.
+		InvokeRepeating("FixedUpdate1", 0, 1f / framesPerSecond);
 	}
 
 	public virtual void FixedUpdate1()
