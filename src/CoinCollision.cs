@@ -40,7 +40,7 @@ public class CoinCollision : MonoBehaviour {
 			p1++;
 			col.enabled=false;
 			// Keeps x and y and sets local z to -0.5.
-			col.transform.localPosition=new Vector3(col.transform.localPosition.x,col.transform.localPosition.y,-5f/10);
+			col.transform.localPosition=new Vector3(col.transform.localPosition.x,col.transform.localPosition.y,-0.5f);
 			col.renderer.material.mainTexture=Resources.Load("Images/FishCollect1") as Texture2D;
 			col.GetComponent<AnimatedTextureExtendedUV>().colCount=4;
 			col.GetComponent<AnimatedTextureExtendedUV>().rowCount=3;
@@ -54,7 +54,7 @@ public class CoinCollision : MonoBehaviour {
 			}
 			p1+=5;
 			col.enabled=false;
-			col.transform.localPosition=new Vector3(col.transform.localPosition.x,col.transform.localPosition.y,-5f/10);
+			col.transform.localPosition=new Vector3(col.transform.localPosition.x,col.transform.localPosition.y,-0.5f);
 			col.renderer.material.mainTexture=Resources.Load("Images/FishCollect1") as Texture2D;
 			col.GetComponent<AnimatedTextureExtendedUV>().colCount=4;
 			col.GetComponent<AnimatedTextureExtendedUV>().rowCount=3;

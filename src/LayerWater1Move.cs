@@ -29,13 +29,13 @@ public class LayerWater1Move : MonoBehaviour {
 		Layer1.speed += sped;
 		if(s == 0.08f)
 		{
-			HorizontalFast.speed *= (float)1.02;
-			HorizontalMove.speed *= (float)1.02;
+			HorizontalFast.speed *= 1.02f;
+			HorizontalMove.speed *= 1.02f;
 		}
 		else if(s == 0.008f)
 		{
-			HorizontalFast.speed *= (float)1.002;
-			HorizontalMove.speed *= (float)1.002;
+			HorizontalFast.speed *= 1.002f;
+			HorizontalMove.speed *= 1.002f;
 		}
 	}
 	
@@ -50,7 +50,7 @@ public class LayerWater1Move : MonoBehaviour {
 				// LayerPlant1 also gets LayerPlant1Move's rule here: it goes 40.96 right of
 				// LayerPlant3.
 				GameObject.Find("LayerPlant1").transform.position =new Vector3(GameObject.Find("LayerPlant3").transform.position.x+40.96f,GameObject.Find("LayerPlant1").transform.position.y,GameObject.Find("LayerPlant1").transform.position.z);
-				submarine.gameObject.transform.localPosition = new Vector3((float)17.16711,(float)5.024911,(float)-1.740545);
+				submarine.gameObject.transform.localPosition = new Vector3(17.16711f,5.024911f,-1.740545f);
 				for(int i=0;i<g.Length;i++)
 				{
 					g[i].SetActive(false);

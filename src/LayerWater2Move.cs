@@ -27,13 +27,13 @@ public class LayerWater2Move : MonoBehaviour {
 		Layer1.speed += sped;
 		if(s == 0.03f)
 		{
-			HorizontalFast.speed *= (float)1.0075;
-			HorizontalMove.speed *= (float)1.0075;
+			HorizontalFast.speed *= 1.0075f;
+			HorizontalMove.speed *= 1.0075f;
 		}
 		else if(s == 0.008f)
 		{
-			HorizontalFast.speed *= (float)1.002;
-			HorizontalMove.speed *= (float)1.002;
+			HorizontalFast.speed *= 1.002f;
+			HorizontalMove.speed *= 1.002f;
 		}
 	}
 	void Move () {
