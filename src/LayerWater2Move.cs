@@ -39,7 +39,6 @@ public class LayerWater2Move : MonoBehaviour {
 	void Move () {
 			if(gameObject.transform.position.x<-40)
 			{
-				GameObject GO = GameObject.Find("LayerWater1");
 				gameObject.transform.position=new Vector3(GameObject.Find("LayerWater1").transform.position.x+30.72f,transform.position.y,transform.position.z);
 				for(int i=0;i<g.Length;i++)
 				{

@@ -188,7 +188,6 @@ public class PlayerScript : MonoBehaviour {
 			
 		}
 		float temp1(float y){
-			y=y;
 			return y;
 		}
 		
@@ -201,7 +200,7 @@ public class PlayerScript : MonoBehaviour {
 				// needs at least 8 entries and index 0 is never spawned. Patterns appear 20 units
 				// ahead at height -2..2.
 				int n=Random.Range(1,8);
-						GameObject  FishCoin5obj=Instantiate(FishCoinPattern[n],new Vector3(gameObject.transform.position.x+20,Random.Range(-2,3),-2.339355f), Quaternion.AngleAxis(0, new Vector3(0,0,0))) as GameObject;
+						Instantiate(FishCoinPattern[n],new Vector3(gameObject.transform.position.x+20,Random.Range(-2,3),-2.339355f), Quaternion.AngleAxis(0, new Vector3(0,0,0)));
 						
 				
 				
@@ -210,21 +209,21 @@ public class PlayerScript : MonoBehaviour {
 			else if(col.gameObject.name=="Collider2"){
 				
 				int n=Random.Range(1,8);
-					GameObject  FishCoin5obj=Instantiate(FishCoinPattern[n],new Vector3(gameObject.transform.position.x+20,Random.Range(-2,3),-2.339355f), Quaternion.AngleAxis(0, new Vector3(0,0,0))) as GameObject;
+					Instantiate(FishCoinPattern[n],new Vector3(gameObject.transform.position.x+20,Random.Range(-2,3),-2.339355f), Quaternion.AngleAxis(0, new Vector3(0,0,0)));
 					
 				
 				}
 				else if(col.gameObject.name=="Collider3"){
 				
 				int n=Random.Range(1,8);
-					GameObject  FishCoin5obj=Instantiate(FishCoinPattern[n],new Vector3(gameObject.transform.position.x+20,Random.Range(-2,3),-2.339355f), Quaternion.AngleAxis(0, new Vector3(0,0,0))) as GameObject;
+					Instantiate(FishCoinPattern[n],new Vector3(gameObject.transform.position.x+20,Random.Range(-2,3),-2.339355f), Quaternion.AngleAxis(0, new Vector3(0,0,0)));
 					
 				
 			}
 			else if(col.gameObject.name=="Collider4"){
 				
 				int n=Random.Range(1,8);
-					GameObject  FishCoin5obj=Instantiate(FishCoinPattern[n],new Vector3(gameObject.transform.position.x+20,Random.Range(-2,3),-2.339355f), Quaternion.AngleAxis(0, new Vector3(0,0,0))) as GameObject;
+					Instantiate(FishCoinPattern[n],new Vector3(gameObject.transform.position.x+20,Random.Range(-2,3),-2.339355f), Quaternion.AngleAxis(0, new Vector3(0,0,0)));
 					
 				
 				}
@@ -232,14 +231,14 @@ public class PlayerScript : MonoBehaviour {
 				else if(col.gameObject.name=="Collider5"){
 				
 				int n=Random.Range(1,8);
-					GameObject  FishCoin5obj=Instantiate(FishCoinPattern[n],new Vector3(gameObject.transform.position.x+20,Random.Range(-2,3),-2.339355f), Quaternion.AngleAxis(0, new Vector3(0,0,0))) as GameObject;
+					Instantiate(FishCoinPattern[n],new Vector3(gameObject.transform.position.x+20,Random.Range(-2,3),-2.339355f), Quaternion.AngleAxis(0, new Vector3(0,0,0)));
 						
 				
 			}
 				else if(col.gameObject.name=="Collider6"){
 				
 				int n=Random.Range(1,8);
-						GameObject  FishCoin5obj=Instantiate(FishCoinPattern[n],new Vector3(gameObject.transform.position.x+20,Random.Range(-2,3),-2.339355f), Quaternion.AngleAxis(0, new Vector3(0,0,0))) as GameObject;
+						Instantiate(FishCoinPattern[n],new Vector3(gameObject.transform.position.x+20,Random.Range(-2,3),-2.339355f), Quaternion.AngleAxis(0, new Vector3(0,0,0)));
 						
 				
 			}
@@ -434,13 +433,12 @@ public class PlayerScript : MonoBehaviour {
 						// num is 1..3, so exactly one bonus fish pattern is spawned at a fixed
 						// spot.
 						int num=Random.Range(1,4);
-						GameObject g;
 						if(num==1){
-						g=Instantiate(BonusFish1,new Vector3(8.058024f,7.219397f,-2.339355f), Quaternion.AngleAxis(0, new Vector3(0,0,0))) as GameObject;}
+						Instantiate(BonusFish1,new Vector3(8.058024f,7.219397f,-2.339355f), Quaternion.AngleAxis(0, new Vector3(0,0,0)));}
 						else if(num==2){
-						g=Instantiate(BonusFish2,new Vector3(8.058024f,7.219397f,-2.339355f), Quaternion.AngleAxis(0, new Vector3(0,0,0))) as GameObject;}
+						Instantiate(BonusFish2,new Vector3(8.058024f,7.219397f,-2.339355f), Quaternion.AngleAxis(0, new Vector3(0,0,0)));}
 						else if(num==3){
-						g=Instantiate(BonusFish3,new Vector3(8.058024f,7.219397f,-2.339355f), Quaternion.AngleAxis(0, new Vector3(0,0,0))) as GameObject;}
+						Instantiate(BonusFish3,new Vector3(8.058024f,7.219397f,-2.339355f), Quaternion.AngleAxis(0, new Vector3(0,0,0)));}
 						CamMOve.temp3=true;
 					}
 			}
