@@ -4,14 +4,14 @@ using UnityEngine;
 /// Set when the bonus round starts; from then on the camera follows the penguin's height.
 /// </summary>
 public class CamMOve : MonoBehaviour {
-	public static bool temp3;
+	public static bool followPenguin;
 
 	void Start () {
-		temp3=false;
+		followPenguin=false;
 	}
 
 	void Update () {
-		if(temp3==true)
+		if(followPenguin==true)
 			transform.position=new Vector3(transform.position.x,GameObject.Find("Player1").transform.position.y,transform.position.z);
 	}
 }

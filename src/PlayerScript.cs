@@ -439,7 +439,7 @@ public class PlayerScript : MonoBehaviour {
 						Instantiate(BonusFish2,new Vector3(8.058024f,7.219397f,-2.339355f), Quaternion.AngleAxis(0, new Vector3(0,0,0)));}
 						else if(num==3){
 						Instantiate(BonusFish3,new Vector3(8.058024f,7.219397f,-2.339355f), Quaternion.AngleAxis(0, new Vector3(0,0,0)));}
-						CamMOve.temp3=true;
+						CamMOve.followPenguin=true;
 					}
 			}
 			else if(col.gameObject.name=="BottomCollider") {

@@ -165,7 +165,7 @@ public class PenguinTests : Fresh
 		PowerUpGives(2);
 		scene.Contact("PowerUp6", "Player1", true);
 		Assert.True(PlayerScript.isBonusGame);
-		Assert.True(CamMOve.temp3);
+		Assert.True(CamMOve.followPenguin);
 		Assert.True(scene.player.rigidbody.useGravity);
 		Assert.False(scene.player.rigidbody.isKinematic);
 		Assert.Equal("Images/BonusPenguin", scene.player.renderer.material.mainTexture.name);
