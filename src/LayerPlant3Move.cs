@@ -1,10 +1,10 @@
 using UnityEngine;
 
 public class LayerPlant3Move : MonoBehaviour {
-	bool temp1;
+	bool snapOnStart;
 	// Use this for initialization
 	void Start () {
-		temp1 = true;
+		snapOnStart = true;
 		InvokeRepeating("Move",2.6f,1f);
 		
 	}
@@ -16,10 +16,10 @@ public class LayerPlant3Move : MonoBehaviour {
 	void Move()
 	{
 		// One-time snap to 30.72 right of LayerPlant2 at the first check after the game starts.
-		if(temp1==true && HorizontalMove.startGame == true)
+		if(snapOnStart==true && HorizontalMove.startGame == true)
 		{
 				gameObject.transform.position=new Vector3(GameObject.Find("LayerPlant2").transform.position.x + 30.72f,transform.position.y,transform.position.z);
-				temp1 = false;
+				snapOnStart = false;
 		}
 		// The same spacing applies each time it passes x -40, checked once a second.
 		if(gameObject.transform.position.x<-40)

@@ -63,9 +63,9 @@ public class LayerWater1Move : MonoBehaviour {
 				{
 					int a = UnityEngine.Random.Range(5,8);
 					g[a].SetActive(true);
-					int temp = UnityEngine.Random.Range(0,3);
+					int roll = UnityEngine.Random.Range(0,3);
 					// Two in three chance of a submarine after the eighth recycle.
-					if(temp == 0 || temp == 2)
+					if(roll == 0 || roll == 2)
 					{
 						submarine.gameObject.SetActive(true);
 					}

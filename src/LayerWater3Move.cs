@@ -6,7 +6,7 @@ public class LayerWater3Move : MonoBehaviour
     public GameObject[] fish;
     int count;
     float sped;
-    bool temp1;
+    bool snapOnStart;
 
     // Start is called before the first frame update
     void Start()
@@ -15,16 +15,16 @@ public class LayerWater3Move : MonoBehaviour
         count = 0;
         int random = UnityEngine.Random.Range(0, 5);
         g[random].SetActive(true);
-        temp1 = true;
+        snapOnStart = true;
     }
 
     void Move()
     {
-        if(temp1 && HorizontalMove.startGame){
+        if(snapOnStart && HorizontalMove.startGame){
             // On the first tick after the game starts, the strip is placed 30.72 units right of
             // LayerWater2 so the two strips sit end to end.
             this.gameObject.transform.position = new Vector3 (GameObject.Find("LayerWater2").transform.position.x+30.72f, transform.position.y, transform.position.z);
-            temp1 = false;
+            snapOnStart = false;
         }
 
 
@@ -43,11 +43,11 @@ public class LayerWater3Move : MonoBehaviour
                 int random = UnityEngine.Random.Range(7, 11);
                 g[random].SetActive(true);  
             } else if(count > 4){
-                int random2 = UnityEngine.Random.Range(5, 7);
-                g[random2].SetActive(true); 
+                int random = UnityEngine.Random.Range(5, 7);
+                g[random].SetActive(true); 
             } else {
-                int random3 = UnityEngine.Random.Range(0, 5);
-                g[random3].SetActive(true);
+                int random = UnityEngine.Random.Range(0, 5);
+                g[random].SetActive(true);
             }
             if(count < 5) increaseSpeed(0.02f);
             else if(count < 8) increaseSpeed(0.008f);
