@@ -10,7 +10,7 @@ public class CoinCollision : MonoBehaviour {
 	/// <summary>
 	/// Static, so all instances share one total; Start resets it to zero.
 	/// </summary>
-	public static int p1;
+	public static int fishTotal;
 	public UILabel FishCount;
 
 	public AudioClip au_FishCoin;
@@ -18,14 +18,14 @@ public class CoinCollision : MonoBehaviour {
 
 	void Start () {
 		fishSound = true;
-		p1=0;
+		fishTotal=0;
 		au_FishCoin = Resources.Load("Audio/000")as AudioClip;
 		
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		FishCount.text = "" + p1;
+		FishCount.text = "" + fishTotal;
 	}
 
 
@@ -37,7 +37,7 @@ public class CoinCollision : MonoBehaviour {
 			{
 				AudioSource.PlayClipAtPoint(au_FishCoin , new Vector3(4.321098f , .39f , -7.322248f) , 0.2f );
 			}
-			p1++;
+			fishTotal++;
 			col.enabled=false;
 			// Keeps x and y and sets local z to -0.5.
 			col.transform.localPosition=new Vector3(col.transform.localPosition.x,col.transform.localPosition.y,-0.5f);
@@ -52,7 +52,7 @@ public class CoinCollision : MonoBehaviour {
 			{
 				AudioSource.PlayClipAtPoint(au_FishCoin , new Vector3(4.321098f , .39f , -7.322248f) , 0.2f );
 			}
-			p1+=5;
+			fishTotal+=5;
 			col.enabled=false;
 			col.transform.localPosition=new Vector3(col.transform.localPosition.x,col.transform.localPosition.y,-0.5f);
 			col.renderer.material.mainTexture=Resources.Load("Images/FishCollect1") as Texture2D;

@@ -168,12 +168,12 @@ public class PlayerScript : MonoBehaviour {
 			if(HorizontalMove.startGame) {
 			if(gameObject.transform.position.y<=3.3f) {
 				if(gameObject.transform.position.y>=-4f){
-					gameObject.transform.position=new Vector3(gameObject.transform.position.x,temp(transform.position.y),gameObject.transform.position.z);}}
+					gameObject.transform.position=new Vector3(gameObject.transform.position.x,lowered(transform.position.y),gameObject.transform.position.z);}}
 			if(gameObject.transform.position.y<=3.3f) {
 				if(gameObject.transform.position.y>-4f) {
 					gameObject.transform.position=new Vector3(gameObject.transform.position.x+0.02f,gameObject.transform.position.y,transform.position.z);}}}
 		}
-		float temp(float y){
+		float lowered(float y){
 			y-=0.18f;
 			return(y);
 		}
@@ -181,13 +181,13 @@ public class PlayerScript : MonoBehaviour {
 			if(HorizontalMove.startGame) {
 			if(gameObject.transform.position.y<=3.3f) {
 				if(gameObject.transform.position.y>=-4f){
-					gameObject.transform.position=new Vector3(gameObject.transform.position.x,temp1(transform.position.y),gameObject.transform.position.z);}}
+					gameObject.transform.position=new Vector3(gameObject.transform.position.x,unchanged(transform.position.y),gameObject.transform.position.z);}}
 			if(gameObject.transform.position.y<=3.3f) {
 				if(gameObject.transform.position.y>-4f) {
 					gameObject.transform.position=new Vector3(gameObject.transform.position.x+0.02f,gameObject.transform.position.y,transform.position.z);}}}
 			
 		}
-		float temp1(float y){
+		float unchanged(float y){
 			return y;
 		}
 		
