@@ -41,14 +41,14 @@ public partial class sprit2 : MonoBehaviour
 		}
 		count++;
 		index1 %= uvAnimationTileX1 * uvAnimationTileY;
-		var _size = new Vector2(1f / uvAnimationTileX1, 1f / uvAnimationTileY);
-		var _uIndex = index1 % uvAnimationTileX1;
-		var _v_Index = index1 / uvAnimationTileX1;
+		var size = new Vector2(1f / uvAnimationTileX1, 1f / uvAnimationTileY);
+		var uIndex = index1 % uvAnimationTileX1;
+		var vIndex = index1 / uvAnimationTileX1;
 		// UV origin is bottom-left, so rows are counted down from the top; with 5x1 tiles, index 2
 		// gives offset (0.4, 0).
-		var _offset = new Vector2(_uIndex * _size.x, 1 - _size.y - _v_Index * _size.y);
-		this.renderer.material.SetTextureOffset("_MainTex", _offset);
-		this.renderer.material.SetTextureScale("_MainTex", _size);
+		var offset = new Vector2(uIndex * size.x, 1 - size.y - vIndex * size.y);
+		this.renderer.material.SetTextureOffset("_MainTex", offset);
+		this.renderer.material.SetTextureScale("_MainTex", size);
 	}
 
 	public virtual void waitforLoad()

@@ -6,7 +6,7 @@ public partial class sprite2 : MonoBehaviour
 {
 	public float scrollSpeed;
 	private float offset;
-	private float temp;
+	private float step;
 
 	public sprite2()
 	{
@@ -24,13 +24,13 @@ public partial class sprite2 : MonoBehaviour
 		// regardless of frame time.
 		if (offset >= 0.1f)
 		{
-			temp = -0.001f;
+			step = -0.001f;
 		}
 		else if (offset <= 0)
 		{
-			temp = 0.001f;
+			step = 0.001f;
 		}
-		offset += temp;
+		offset += step;
 		this.renderer.material.SetTextureOffset("_MainTex", new Vector2(offset, 0));
 	}
 
